@@ -162,6 +162,8 @@ namespace Galritro.UI {
         #region Delegates
 
         private delegate void UpdateDelgate(LightProgrammerEventArgs e);
+        private delegate void ProcessData();
+        private delegate void RxData(string rxData);
 
         #endregion
 
