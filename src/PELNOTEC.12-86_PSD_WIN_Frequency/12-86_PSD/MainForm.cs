@@ -1901,7 +1901,7 @@ namespace Galritro.UI {
             // chkIsOutput
             // 
             this.chkIsOutput.AutoSize = true;
-            this.chkIsOutput.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bisInput, "IsOutput", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkIsOutput.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bisInput, "IsOutput", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkIsOutput.Location = new System.Drawing.Point(77, 195);
             this.chkIsOutput.Name = "chkIsOutput";
             this.chkIsOutput.Size = new System.Drawing.Size(69, 17);
