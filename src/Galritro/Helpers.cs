@@ -19,7 +19,7 @@ namespace Galritro
 
         public static string GetAboutFilePath()
         {
-            return Directory.GetCurrentDirectory() + @"\" + Globals.AboutFile;
+            return Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + Globals.AboutFile;
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace Galritro.UI
                 lblData3.Text = settings["Data3"].InnerText;
                 //http://msdn.microsoft.com/en-us/library/96a23h5t.aspx
                 //http://msdn.microsoft.com/en-us/library/ms247280.aspx
-                string logoFile = Directory.GetCurrentDirectory() + @"\logo.sal";
+                string logoFile = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + Globals.LogoFile;
                 if (File.Exists(logoFile))
                     pcbLogo.ImageLocation = logoFile;
             }
