@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -23,6 +24,7 @@ namespace Galritro.Tests
             Settings.Default.PcbVariant = (int)Variant._12860000;
             Settings.Default.ProgMode = 0;
             Settings.Default.PreambleLength = 28;
+            Settings.Default.TickInterval = 5;
             _dir = Path.Combine(Path.GetTempPath(), "galritro-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
         }
@@ -220,6 +222,47 @@ namespace Galritro.Tests
             Assert.IsFalse((bool)Dialogs.Call(_form, "FieldsValidated"));
             Find<TextBox>(_form, "txtMessage").Text = "0-9 [E]U";
             Assert.IsTrue((bool)Dialogs.Call(_form, "FieldsValidated"));
+        }
+
+        [Test]
+        public void LightConnect_FlashesThePreambleOnTheInfoList()
+        {
+            Settings.Default.ProgMode = 1;
+            Open();
+            var info = Find<ListBox>(_form, "lstInfo");
+            var colors = new List<Color>();
+            info.BackColorChanged += (s, e) => colors.Add(info.BackColor);
+            Find<Button>(_form, "btnConnectDisconnect").PerformClick();
+
+            Assert.IsTrue(Dialogs.WaitFor(() => Field<ToolStripStatusLabel>("tspStatus").Text == "Status: ..."));
+            CollectionAssert.AreEqual(Enumerable.Repeat(new[] { Color.Black, Color.White }, 14).SelectMany(c => c), colors.Skip(1));
+        }
+
+        [Test]
+        public void LightProgram_FlashesTheButtonOrFrequencyPacketAndListsTheTicks_AndCancels()
+        {
+            Settings.Default.ProgMode = 1;
+            Open();
+            var info = Find<ListBox>(_form, "lstInfo");
+            var program = Find<Button>(_form, "btnProgram");
+            Func<string, bool> listed = line => info.Items.Cast<string>().Contains(line);
+
+            program.PerformClick();
+            Assert.AreEqual("Cancel", program.Text);
+            Assert.IsTrue(Dialogs.WaitFor(() => listed("Program Complete. Processed 193 bits.")));
+            Assert.IsTrue(info.Items.Cast<string>().Any(l => l.StartsWith("Average tick: ")));
+            Assert.AreEqual("Program", program.Text);
+
+            Find<CheckBox>(_form, "chkProgramFrequency").Checked = true;
+            program.PerformClick();
+            Assert.IsTrue(Dialogs.WaitFor(() => listed("Program Complete. Processed 61 bits.")));
+
+            program.PerformClick();
+            program.PerformClick();
+            Assert.AreEqual("Status: Operation cancelled.", Field<ToolStripStatusLabel>("tspStatus").Text);
+            Dialogs.WaitFor(() => false, 1000);
+            Assert.AreEqual("Program", program.Text);
+            Assert.IsFalse(info.Items.Cast<string>().Any(l => l.StartsWith("Program Complete")));
         }
 
         [Test]
