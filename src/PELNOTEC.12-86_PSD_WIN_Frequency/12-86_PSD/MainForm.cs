@@ -927,7 +927,7 @@ namespace Galritro.UI {
             int defaultVal = int.Parse(rxData.Substring(4), System.Globalization.NumberStyles.HexNumber);
             
 
-            psdDs.General[0].PagerType = (unitID & 0xF0) > 0 ? 0 : 1;
+            psdDs.General[0].PagerType = (unitID & 0x80) > 0 ? 0 : 1;
             psdDs.General[0].UnitID = CalcID(unitID);
             psdDs.General[0].OutputDefaultVal = defaultVal;
             ParseOutputs(output);
@@ -1210,7 +1210,6 @@ namespace Galritro.UI {
 
         void InitProgram() {
             _commsMode = CommsMode.Programming;
-            StoreProgData();
             ToggleAll(false);
             btnConnectDisconnect.Enabled = false;
             ResetTimeout();
@@ -1221,6 +1220,7 @@ namespace Galritro.UI {
             tspProgressBar.Style = ProgressBarStyle.Marquee;
 
             SendFreqProgCmd();
+            StoreProgData();
         }
 
         void SendGeneralProgCmd(string cmd, GeneralColumns columnName) {
