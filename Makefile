@@ -1,4 +1,5 @@
 APP = src/bin/Debug/Galritro.exe
+PRELOAD = LD_PRELOAD=$(CURDIR)/src/bin/Debug/libptyserial.so
 TESTS = tests/bin/Galritro.Tests.dll
 
 .PHONY: build test run
@@ -9,7 +10,7 @@ build:
 test:
 	xbuild /nologo /verbosity:minimal tests/Galritro.Tests.csproj
 	mkdir -p tests/bin/home/Desktop
-	HOME=$(CURDIR)/tests/bin/home xvfb-run -a nunit-console -nologo -noresult $(TESTS)
+	HOME=$(CURDIR)/tests/bin/home xvfb-run -a env $(PRELOAD) nunit-console -nologo -noresult $(TESTS)
 
 run: build
-	cd $(dir $(APP)) && mono $(notdir $(APP))
+	cd $(dir $(APP)) && $(PRELOAD) mono $(notdir $(APP))
