@@ -280,6 +280,16 @@ namespace Galritro.Tests
 
             Find<TextBox>(_form, "txtFrequency").Text = "430";
             Data.Input[4].Message = "Changed";
+            using (new Dialogs(f =>
+            {
+                var cf = f as ConfigForm;
+                if (cf != null)
+                    Find<Button>(cf, "btnOk").PerformClick();
+                return cf != null;
+            }))
+            {
+                Field<ToolStripMenuItem>("mnuConfig").PerformClick();
+            }
             using (var dialogs = new Dialogs(f => Dialogs.AnswerFile(Field<OpenFileDialog>("ofdOpenFile"), f, path)))
             {
                 Field<ToolStripMenuItem>("loadToolStripMenuItem").PerformClick();

@@ -1060,8 +1060,10 @@ namespace Galritro.UI {
                         btnRead.Enabled = false;
                     }
 
+                    bisGeneral.SuspendBinding();
                     psdDs.Clear();
                     psdDs.ReadXml(ofdOpenFile.FileName);
+                    bisGeneral.ResumeBinding();
                     psdDs.Input[0].PagerTypeFk = ds.Input[0].PagerTypeFk;
                     UpdateBindings();
                     SelectButton(1);
