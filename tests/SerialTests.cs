@@ -90,6 +90,7 @@ namespace Galritro.Tests
             CollectionAssert.AreEqual(new object[] { true, false, false, true, false }, Enumerable.Range(0, 5).Select(i => Data.Input[i][4]));
             CollectionAssert.AreEqual(new[] { "0001111", "0002222", "0100000", "2000000" }, Enumerable.Range(0, 4).Select(i => Data.RicCodes[i].Ric));
             Assert.IsTrue(Listed("<TX>+B?<RX>13"));
+            Assert.AreEqual("Alpha Numeric", Field<ComboBox>("cmbPagerType").Text);
 
             Field<Button>("btnConnectDisconnect").PerformClick();
             StringAssert.EndsWith("< Disconnected >", _form.Text);

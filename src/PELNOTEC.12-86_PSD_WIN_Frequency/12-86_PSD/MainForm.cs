@@ -905,8 +905,8 @@ namespace Galritro.UI {
         private void UpdateBindings()
         {
             bisGeneral.ResetBindings(false);
-            bisInput.ResetBindings(false);
             bisPagerType.ResetBindings(false);
+            bisInput.ResetBindings(false);
         }
 
         void ParseInput(string rxData, int index) {
