@@ -63,6 +63,23 @@ namespace Galritro.Tests
             get { return Field<PsdDs>("psdDs"); }
         }
 
+        /// <summary>Options > Config..., where <paramref name="choose"/> fills the dialog before Ok.</summary>
+        void Configure(Action<ConfigForm> choose)
+        {
+            using (new Dialogs(f =>
+            {
+                var cf = f as ConfigForm;
+                if (cf == null)
+                    return false;
+                choose(cf);
+                Find<Button>(cf, "btnOk").PerformClick();
+                return true;
+            }))
+            {
+                Field<ToolStripMenuItem>("mnuConfig").PerformClick();
+            }
+        }
+
         static void RunProgram()
         {
             typeof(MainForm).Assembly.GetType("Galritro.Program")
@@ -118,11 +135,8 @@ namespace Galritro.Tests
         {
             Open();
             string undone = null, formatted = null;
-            using (new Dialogs(f =>
+            Configure(cf =>
             {
-                var cf = f as ConfigForm;
-                if (cf == null)
-                    return false;
                 Find<ComboBox>(cf, "cmbModel").SelectedIndex = 2;
                 var ric = Find<TextBox>(cf, "txtRic1");
                 ric.SelectAll();
@@ -133,12 +147,7 @@ namespace Galritro.Tests
                 ric.Paste("12345");
                 Dialogs.Call(cf, "OnTxtRic_Validating", ric, new CancelEventArgs());
                 formatted = ric.Text;
-                Find<Button>(cf, "btnOk").PerformClick();
-                return true;
-            }))
-            {
-                Field<ToolStripMenuItem>("mnuConfig").PerformClick();
-            }
+            });
 
             Assert.AreEqual("1234567", undone);
             Assert.AreEqual("0012345", formatted);
@@ -153,19 +162,11 @@ namespace Galritro.Tests
         public void Config_LightMode_ShowsTheInstructionsAndEnablesProgram()
         {
             Open();
-            using (new Dialogs(f =>
+            Configure(cf =>
             {
-                var cf = f as ConfigForm;
-                if (cf == null)
-                    return false;
                 Find<ComboBox>(cf, "cmbProgMode").SelectedIndex = 1;
                 Find<NumericUpDown>(cf, "nudPreambleBitLength").Value = 40;
-                Find<Button>(cf, "btnOk").PerformClick();
-                return true;
-            }))
-            {
-                Field<ToolStripMenuItem>("mnuConfig").PerformClick();
-            }
+            });
 
             Assert.AreEqual(1, Settings.Default.ProgMode);
             Assert.IsTrue(Find<GroupBox>(_form, "grpProgramInstructions").Visible);
@@ -280,16 +281,7 @@ namespace Galritro.Tests
 
             Find<TextBox>(_form, "txtFrequency").Text = "430";
             Data.Input[4].Message = "Changed";
-            using (new Dialogs(f =>
-            {
-                var cf = f as ConfigForm;
-                if (cf != null)
-                    Find<Button>(cf, "btnOk").PerformClick();
-                return cf != null;
-            }))
-            {
-                Field<ToolStripMenuItem>("mnuConfig").PerformClick();
-            }
+            Configure(cf => { });
             using (var dialogs = new Dialogs(f => Dialogs.AnswerFile(Field<OpenFileDialog>("ofdOpenFile"), f, path)))
             {
                 Field<ToolStripMenuItem>("loadToolStripMenuItem").PerformClick();
