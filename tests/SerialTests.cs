@@ -141,6 +141,9 @@ namespace Galritro.Tests
             Dialogs.Call(comms, "BuildRxPacket");
             Assert.AreEqual("TESTMODE|", packets.ToString());
             Assert.AreEqual("+B", buffer.ToString());
+            buffer.Append("?\r13\r");
+            Dialogs.Call(comms, "BuildRxPacket");
+            Assert.AreEqual("TESTMODE|+B?|13|", packets.ToString());
         }
     }
 }

@@ -93,7 +93,8 @@ namespace Galritro
             {
                 _sp.DiscardInBuffer();
                 _sp.DiscardOutBuffer();
-                _inBuffer.Length = 0;
+                lock (_inBuffer)
+                    _inBuffer.Length = 0;
             }
             catch (Exception)
             { }
@@ -180,8 +181,8 @@ namespace Galritro
 
         private void BuildRxPacket()
         {
-            int EOPIndex = _inBuffer.ToString().IndexOf('\r');
-            if (EOPIndex > -1)
+            int EOPIndex;
+            while ((EOPIndex = _inBuffer.ToString().IndexOf('\r')) > -1)
             {
                 string rxDataString = _inBuffer.ToString().Substring(0, EOPIndex);
                 _inBuffer.Remove(0, EOPIndex + 1);
@@ -204,8 +205,11 @@ namespace Galritro
             {
                 if (_isListening)
                 {
-                    _inBuffer.Append(_sp.ReadExisting());
-                    BuildRxPacket();
+                    lock (_inBuffer)
+                    {
+                        _inBuffer.Append(_sp.ReadExisting());
+                        BuildRxPacket();
+                    }
                 }
                 else
                     ClearBuffers();
