@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
+using System.Timers;
 using NUnit.Framework;
 
 namespace Galritro.Tests
@@ -67,6 +69,26 @@ namespace Galritro.Tests
                 lock (ticks)
                     Assert.AreEqual(afterCancel, ticks.Count);
             }
+        }
+
+        [DllImport("Winmm.dll")]
+        static extern uint timeKillEvent(uint uTimerID);
+
+        [Test]
+        public void MulitmediaTimer_LeftRunningWithoutDispose_IsKilledWhenFinalized()
+        {
+            uint id = 0;
+            var starter = new Thread(() =>
+            {
+                var timer = new MulitmediaTimer();
+                timer.Start(1000, true);
+                id = Dialogs.Get<uint>(timer, "_id");
+            });
+            starter.Start();
+            starter.Join();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.AreNotEqual(0u, timeKillEvent(id), "the native timer was still running");
         }
     }
 }

@@ -44,8 +44,7 @@ namespace System.Timers
         {
             if (!_disposed)
             {
-                if (disposing)
-                    Stop();
+                Stop(); // also when finalized, or the native timer fires into a collected callback
             }
             _disposed = true;
         }
@@ -60,8 +59,9 @@ namespace System.Timers
 
         protected virtual void OnTimer(EventArgs e) //Why 'protected virtual' and not 'Private'
         {
-            if (Timer != null)
-                Timer(this, e);
+            EventHandler handler = Timer;
+            if (handler != null)
+                handler(this, e);
         }
         #endregion
         #region << Private Data >>
