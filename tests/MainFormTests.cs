@@ -200,15 +200,19 @@ namespace Galritro.Tests
         [Test]
         public void Program_RefusesRedFieldsAndNumericMessagesWithOtherCharacters()
         {
+            Settings.Default.ProgMode = 1;
             Open();
             var errors = Field<ErrorProvider>("_ep");
             var frequency = Find<TextBox>(_form, "txtFrequency");
             var ric = Find<TextBox>(_form, "txtRicCode");
+            var program = Find<Button>(_form, "btnProgram");
 
             frequency.Text = "475.1";
             Assert.AreEqual(Color.Red, frequency.ForeColor);
-            Assert.IsFalse((bool)Dialogs.Call(_form, "FieldsValidated"));
+            program.PerformClick();
             Assert.AreEqual("The frequency must be between 427.5 and 475 MHz.", errors.GetError(frequency));
+            Assert.AreEqual("Program", program.Text);
+            Assert.IsTrue(Find<Button>(_form, "btnConnectDisconnect").Enabled);
             frequency.Text = "427.5";
             Assert.AreEqual(Color.Black, frequency.ForeColor);
 

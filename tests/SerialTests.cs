@@ -92,6 +92,13 @@ namespace Galritro.Tests
             Assert.IsTrue(Listed("<TX>+B?<RX>13"));
             Assert.AreEqual("Alpha Numeric", Field<ComboBox>("cmbPagerType").Text);
 
+            Process.Start("kill", "-STOP " + _device.Id).WaitForExit();
+            Field<Button>("btnRead").PerformClick();
+            Assert.IsTrue(Dialogs.WaitFor(() => _dialogs.Messages.Count == 2, 10000), "the read did not time out");
+            Assert.AreEqual("The device is not responding. Check that it is powered and connected to the selected COM port.", _dialogs.Messages[1]);
+            Assert.IsTrue(Field<Button>("btnRead").Enabled);
+            Assert.IsTrue(Field<Button>("btnProgram").Enabled);
+
             Field<Button>("btnConnectDisconnect").PerformClick();
             StringAssert.EndsWith("< Disconnected >", _form.Text);
         }

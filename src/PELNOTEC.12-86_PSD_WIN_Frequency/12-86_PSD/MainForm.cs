@@ -989,6 +989,7 @@ namespace Galritro.UI {
             tspProgressBar.Style = ProgressBarStyle.Blocks;
             btnConnectDisconnect.Enabled = true;
             _isConnected = true;
+            _isConnecting = false;
 
             if (_deviceRead) {
                 ToggleAll(true);
@@ -1128,8 +1129,8 @@ namespace Galritro.UI {
 
         private void OnBtnProgram_Click(object sender, EventArgs e) {
             _isConnecting = false;
-            btnConnectDisconnect.Enabled = false;
             if (FieldsValidated()) {
+                btnConnectDisconnect.Enabled = false;
                 if (IsLightProgrammer) {
                     if (btnProgram.Text.Equals("Program")) {
                         btnProgram.Text = "Cancel";
