@@ -227,8 +227,9 @@ namespace Galritro.UI {
 
             _isValidating = false;
 
+            bool hasFailed = _errorList.Count > 0;
             DisplayErrors(Lits.StatusProgramComplete + " " + _errorList.Count + " " + Lits.Validation.ToLower() + " " + Lits.Errors.ToLower());
-            SerialProgramComplete(_errorList.Count > 0);
+            SerialProgramComplete(hasFailed);
         }
 
         private void ValidateRicCodesProgData() {
@@ -1024,6 +1025,7 @@ namespace Galritro.UI {
                 InsertInfoLstMsg(Lits.Disconnected);
                 SetStatus(Lits.Disconnected);
                 btnConnectDisconnect.Text = Lits.Connect;
+                _isConnected = false;
                 ToggleControlButts(false);
             }
         }
