@@ -32,19 +32,19 @@ namespace Galritro.UI
         private void BindControls()
         {
             // General
-            cmbUnitID.DataBindings.Add("SelectedItem", _psdDs.General, "UnitID");
             cmbUnitID.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-            cmbPagerType.DataBindings.Add("SelectedIndex", _psdDs.General, "PagerType");
+            cmbUnitID.DataBindings.Add("SelectedItem", _psdDs.General, "UnitID");
             cmbPagerType.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+            cmbPagerType.DataBindings.Add("SelectedIndex", _psdDs.General, "PagerType");
             // RIC Codes
-            txtRic1.DataBindings.Add("Text", _psdDs.RicCodes[0], "Ric");
             txtRic1.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-            txtRic2.DataBindings.Add("Text", _psdDs.RicCodes[1], "Ric");
+            txtRic1.DataBindings.Add("Text", _psdDs.RicCodes[0], "Ric");
             txtRic2.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-            txtRic3.DataBindings.Add("Text", _psdDs.RicCodes[2], "Ric");
+            txtRic2.DataBindings.Add("Text", _psdDs.RicCodes[1], "Ric");
             txtRic3.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-            txtRic4.DataBindings.Add("Text", _psdDs.RicCodes[3], "Ric");
+            txtRic3.DataBindings.Add("Text", _psdDs.RicCodes[2], "Ric");
             txtRic4.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+            txtRic4.DataBindings.Add("Text", _psdDs.RicCodes[3], "Ric");
         }
 
         private bool IsModelSelected()
