@@ -12,7 +12,7 @@ namespace Galritro.Tests
         {
             foreach (var ric in new[] { 2097144, 2007664, 2007671, 2045056, 2045063 })
                 Assert.IsTrue(Helpers.IsInvalidRic(ric), ric.ToString());
-            foreach (var ric in new[] { 0, 2097143, 2007663, 2007672, 2045055, 2045064 })
+            foreach (var ric in new[] { 8, 2097143, 2007663, 2007672, 2045055, 2045064 })
                 Assert.IsFalse(Helpers.IsInvalidRic(ric), ric.ToString());
         }
 

@@ -42,7 +42,7 @@ namespace Galritro
         /// <returns></returns>
         public static bool IsInvalidRic(int ric)
         {
-            if (ric >= Globals.MaxRic)
+            if (ric >= Globals.MaxRic || ric < Globals.MinRic)
                 return true;
             else if (ric >= 2007664 && ric <= 2007671)
                 return true;
