@@ -1,7 +1,7 @@
 /*
  * Stand-in for Windows' Winmm.dll multimedia timer on Linux.
  *
- * System.Timers.MulitmediaTimer (src/Galritro/Tools/MmTimer.cs) P/Invokes timeSetEvent and
+ * System.Timers.MultimediaTimer (src/Galritro/Tools/MmTimer.cs) P/Invokes timeSetEvent and
  * timeKillEvent from "Winmm.dll"; the build compiles this file into libWinmm.so beside
  * Galritro.exe, where Mono finds it. Only those two calls are here.
  *

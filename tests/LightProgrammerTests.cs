@@ -75,12 +75,12 @@ namespace Galritro.Tests
         static extern uint timeKillEvent(uint uTimerID);
 
         [Test]
-        public void MulitmediaTimer_LeftRunningWithoutDispose_IsKilledWhenFinalized()
+        public void MultimediaTimer_LeftRunningWithoutDispose_IsKilledWhenFinalized()
         {
             uint id = 0;
             var starter = new Thread(() =>
             {
-                var timer = new MulitmediaTimer();
+                var timer = new MultimediaTimer();
                 timer.Start(1000, true);
                 id = Dialogs.Get<uint>(timer, "_id");
             });

@@ -22,7 +22,7 @@ namespace Galritro
         public const string RegExNumeric = @"^([\d \[\]EU-])+$";
         public const string RegExRic = @"\d{7}";
 
-        public const long ChanelSpacing = 2500;
+        public const long ChannelSpacing = 2500;
         public const double FreqMin = 427.5;
         public const double FreqMax = 475;
 

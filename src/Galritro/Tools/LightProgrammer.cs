@@ -9,7 +9,7 @@ namespace Galritro
 {
     internal class LightProgrammer : IDisposable
     {
-        private MulitmediaTimer _mmTimer;
+        private MultimediaTimer _mmTimer;
         private int _bitIndex;
 
         #region <Events>
@@ -64,13 +64,13 @@ namespace Galritro
         #region <These functions are to make LightProgrammer IDispose Pattern compliant>
         private bool _disposed = false;
 
-        public LightProgrammer(uint tickInternval, int preambleLength)
+        public LightProgrammer(uint tickInterval, int preambleLength)
         {
-            TickInterval = tickInternval;
+            TickInterval = tickInterval;
             PreambleLength = preambleLength;
             _encodedBytes = new List<int>();
             _bitArray = new List<bool>();
-            _mmTimer = new MulitmediaTimer();
+            _mmTimer = new MultimediaTimer();
             _mmTimer.Timer += OnMmTimer_Timer;
 
         }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace System.Timers
 {
-    public class MulitmediaTimer : IDisposable
+    public class MultimediaTimer : IDisposable
     {
         #region << Interop stuff >>
         #region << Constants >>
@@ -49,7 +49,7 @@ namespace System.Timers
             _disposed = true;
         }
 
-        ~MulitmediaTimer() //why should you maually put distructor in .cs file? http://msdn.microsoft.com/en-us/library/66x97423%28v=vs.80%29.aspx
+        ~MultimediaTimer() //why should you maually put distructor in .cs file? http://msdn.microsoft.com/en-us/library/66x97423%28v=vs.80%29.aspx
         {
             Dispose(false);
         }
@@ -76,7 +76,7 @@ namespace System.Timers
                     UIntPtr dwUser, UIntPtr dw1, UIntPtr dw2);
         #endregion
         #region << Public Functions >>
-        public MulitmediaTimer()
+        public MultimediaTimer()
         {
             _apiCallback = new CallbackDelegate(CallBackFunction);
         }

@@ -161,7 +161,7 @@ namespace Galritro.UI {
 
         #region Delegates
 
-        private delegate void UpdateDelgate(LightProgrammerEventArgs e);
+        private delegate void UpdateDelegate(LightProgrammerEventArgs e);
         private delegate void ProcessData();
         private delegate void RxData(string rxData);
 
@@ -307,9 +307,9 @@ namespace Galritro.UI {
             DisplayErrors(Lits.StatusReadComplete + " " + _errorList.Count + " " + Lits.Read.ToLower() + " " + Lits.Errors.ToLower());
         }
 
-        void DisplayErrors(string initalMsg) {
+        void DisplayErrors(string initialMsg) {
             StringBuilder sb = new StringBuilder();
-            sb.Append(initalMsg + "\n\n");
+            sb.Append(initialMsg + "\n\n");
             foreach (var error in _errorList) sb.Append(error + '\n');
             Helpers.ShowMsg(sb.ToString(), _errorList.Count > 0 ? MessageBoxIcon.Error : MessageBoxIcon.Information);
             _errorList.Clear();
@@ -450,7 +450,7 @@ namespace Galritro.UI {
         }
 
         void OnLightProgrammer_Ticked(object sender, LightProgrammerEventArgs e) {
-            UpdateDelgate cb = UpdateScreen;
+            UpdateDelegate cb = UpdateScreen;
             BeginInvoke(cb, new object[] { e });
         }
 
