@@ -92,18 +92,18 @@ namespace Galritro.UI
 
         private void OnCmbProgMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool flag = cmbProgMode.SelectedIndex == 0;
-            pnlLightOptions.Enabled = !flag;
-            cmbPorts.Enabled = flag;
+            bool isSerial = cmbProgMode.SelectedIndex == 0;
+            pnlLightOptions.Enabled = !isSerial;
+            cmbPorts.Enabled = isSerial;
         }
 
         private void OnCmbModel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool flag = cmbModel.SelectedIndex == 2;
-            grpRicCodes.Enabled = flag;
-            pnlV5500Controls.Enabled = flag;
+            bool is5500 = cmbModel.SelectedIndex == 2;
+            grpRicCodes.Enabled = is5500;
+            pnlV5500Controls.Enabled = is5500;
             cmbProgMode.SelectedIndex = 0;
-            cmbProgMode.Enabled = !flag;
+            cmbProgMode.Enabled = !is5500;
         }
 
         private void OnTxtRic_Validating(object sender, CancelEventArgs e)

@@ -882,16 +882,16 @@ namespace Galritro.UI {
                         ParseInput(rxData, 4);
                         break;
                     case "+C1": // RIC Code 1.
-                        ParseCommand(rxData, 0);
+                        ParseRicCode(rxData, 0);
                         break;
                     case "+C2": // RIC Code 2.
-                        ParseCommand(rxData, 1);
+                        ParseRicCode(rxData, 1);
                         break;
                     case "+C3": // RIC Code 3.
-                        ParseCommand(rxData, 2);
+                        ParseRicCode(rxData, 2);
                         break;
                     case "+C4": // RIC Code 4.
-                        ParseCommand(rxData, 3);
+                        ParseRicCode(rxData, 3);
                         break;
                     case "+C5": // Receiver Configuration.
                         ParseReceiverConfig(rxData);
@@ -917,7 +917,7 @@ namespace Galritro.UI {
             psdDs.Input[index].Message = rxData.Substring(12);
         }
 
-        void ParseCommand(string rxData, int index) {
+        void ParseRicCode(string rxData, int index) {
             var n = int.Parse(rxData, System.Globalization.NumberStyles.HexNumber);
             psdDs.RicCodes[index][1] = n.ToString("0000000");
         }
@@ -999,9 +999,9 @@ namespace Galritro.UI {
         }
 
         public void ChangeConnectionState(bool forceDisconnect) {
-            bool isConnected = !forceDisconnect && btnConnectDisconnect.Text.Equals(Lits.Connect);
+            bool shouldConnect = !forceDisconnect && btnConnectDisconnect.Text.Equals(Lits.Connect);
 
-            if (isConnected) {
+            if (shouldConnect) {
                 string port = Settings.Default.ComPort;
                 if (port.Length < 1) return;
                 btnConnectDisconnect.Enabled = false;
@@ -1245,7 +1245,7 @@ namespace Galritro.UI {
             _serialComms.Write(cmdString);
         }
 
-        void SendReceivedConfigCmd() {
+        void SendReceiverConfigCmd() {
             var unitID = int.Parse(psdDs.General[0].UnitID);
             var pagerType = psdDs.General[0].PagerType == 0 ? (1 << 7) : 0;
             var ID = unitID + pagerType;
@@ -1335,7 +1335,7 @@ namespace Galritro.UI {
                         break;
                     case "+C4": // RIC Code 4.
                         ResetTimeout();
-                        SendReceivedConfigCmd();
+                        SendReceiverConfigCmd();
                         break;
                     case "+C5": // Rx Config.
                         BeginValidation();
