@@ -99,7 +99,7 @@ namespace Galritro.UI
 
         private void OnCmbModel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool is5500 = cmbModel.SelectedIndex == 2;
+            bool is5500 = cmbModel.SelectedIndex == (int)Variant._12865500;
             grpRicCodes.Enabled = is5500;
             pnlV5500Controls.Enabled = is5500;
             cmbProgMode.SelectedIndex = 0;

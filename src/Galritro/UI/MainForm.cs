@@ -410,10 +410,10 @@ namespace Galritro.UI {
             _serialComms = new SerialComms();
             _serialComms.RxDataReceived += OnSerialComms_RxDataReceived;
 
-            _tmrProgTimer = new Timer(800);
+            _tmrProgTimer = new Timer(Globals.ProgramInterval);
             _tmrProgTimer.Elapsed += OnTmrProgTimer_Elapsed;
             
-            _tmrTimeout = new Timer(25000);
+            _tmrTimeout = new Timer(Globals.ConnectTimeout);
             _tmrTimeout.Elapsed += OnTmrTimeout_Elapsed;
 
             _timerList = new List<TimeSpan>();
@@ -612,7 +612,7 @@ namespace Galritro.UI {
         }
 
         void SendReadCmd(string cmd) {
-            _tmrTimeout.Interval = 5000;
+            _tmrTimeout.Interval = Globals.OperationTimeout;
             _serialComms.IsListening = true;
             _commsMode = CommsMode.Reading;
             _currentCmd = cmd;
@@ -703,7 +703,7 @@ namespace Galritro.UI {
             bool isValid = double.TryParse(txtBox.Text, out freq);
 
             if (isValid)
-                if (freq > 475 || freq < 427.5) isValid = false;
+                if (freq > Globals.FreqMax || freq < Globals.FreqMin) isValid = false;
 
             if (isValid) isValid = IsFreqValid(freq);
 
@@ -717,7 +717,7 @@ namespace Galritro.UI {
         }
 
         void SendTestModeCmd() {
-            _tmrTimeout.Interval = 5000;
+            _tmrTimeout.Interval = Globals.OperationTimeout;
             _serialComms.IsListening = true;
             _commsMode = CommsMode.TestMode;
             _currentCmd = "+PR";
@@ -1007,7 +1007,7 @@ namespace Galritro.UI {
                 btnConnectDisconnect.Enabled = false;
                 _serialComms.Disconnect();
                 if (!SerialComms.IsPortInUse(port)) {
-                    _tmrTimeout.Interval = 25000;
+                    _tmrTimeout.Interval = Globals.ConnectTimeout;
                     _tmrTimeout.Start();
                     _serialComms.Connect(port);
                     _serialComms.IsListening = true;
@@ -1197,10 +1197,10 @@ namespace Galritro.UI {
         }
 
         bool FieldsValidated() {
-            var errorMsg = string.Format(Lits.ErrorFrequency, 427.5, 475);
+            var errorMsg = string.Format(Lits.ErrorFrequency, Globals.FreqMin, Globals.FreqMax);
             if (!Helpers.IsFieldValid(txtFrequency, errorMsg, _ep)) return false;
 
-            errorMsg = string.Format(Lits.ErrorRicCode, 8, 2097144);
+            errorMsg = string.Format(Lits.ErrorRicCode, Globals.MinRic, Globals.MaxRic);
             if (!Helpers.IsFieldValid(txtRicCode, errorMsg, _ep)) return false;
 
             if (!NumericsValid()) return false;
