@@ -211,7 +211,7 @@ namespace Galritro
 
             // continue constructing the message header
             var zn = data[2] - '0'; //zone 0
-            var md = (data.Substring(10, 1)[0] - '0') - 1;
+            var md = data[10] - '0' - 1;
             md = md << 4; //shift the bits 4 positions to left.
             zn = zn | md; //it becomes like 0001 0000
             if (isNumeric)
@@ -250,13 +250,13 @@ namespace Galritro
             {
                 idx = 0;
                 for (; idx < msg.Length; idx++)
-                    encodedBytes.Add((int)msg[idx]);
+                    encodedBytes.Add(msg[idx]);
             }
             byte checksum = 0;
             idx = 0;
             for (; idx < encodedBytes.Count; idx++)
                 checksum += (byte)encodedBytes[idx];
-            encodedBytes.Add((int)checksum);
+            encodedBytes.Add(checksum);
             return encodedBytes;
         }
 

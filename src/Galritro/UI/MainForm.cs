@@ -625,7 +625,7 @@ namespace Galritro.UI {
         void SendRicCodeCmd(int index) {
             string cmd = "+C" + (index + 1);
             int ricCode = int.Parse(psdDs.RicCodes[index][1].ToString());
-            var cmdString = cmd.ToString() + "=" + ricCode.ToString("X6") + '\r';
+            var cmdString = cmd + "=" + ricCode.ToString("X6") + '\r';
             _currentTxd = cmdString;
             _currentCmd = cmd;
             _serialComms.Write(cmdString);
@@ -1229,14 +1229,14 @@ namespace Galritro.UI {
         }
 
         void SendGeneralProgCmd(string cmd, GeneralColumns columnName) {
-            var cmdString = cmd.ToString() + "=" + psdDs.General[0][columnName.ToString()] + '\r';
+            var cmdString = cmd + "=" + psdDs.General[0][columnName.ToString()] + '\r';
             _currentTxd = cmdString;
             _currentCmd = cmd;
             _serialComms.Write(cmdString);
         }
 
         void SendInputProgCmd(string cmd, int index) {
-            var cmdString = cmd.ToString() + '=' + psdDs.Input[index].PagerTypeFk +
+            var cmdString = cmd + '=' + psdDs.Input[index].PagerTypeFk +
                             psdDs.Input[index].RicCode + " " + psdDs.Input[index].BeepLevel +
                             " " + psdDs.Input[index].Message + '\r';
 
@@ -1261,7 +1261,7 @@ namespace Galritro.UI {
 
         void SendFreqProgCmd() {
             var cmd = "+F";
-            var cmdString = cmd.ToString() + "=" + EncodeFreq(psdDs.General[0].Frequency) + '\r';
+            var cmdString = cmd + "=" + EncodeFreq(psdDs.General[0].Frequency) + '\r';
 
             _currentTxd = cmdString;
             _currentCmd = cmd;
