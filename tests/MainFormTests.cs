@@ -147,10 +147,13 @@ namespace Galritro.Tests
                 ric.Paste("12345");
                 Dialogs.Call(cf, "OnTxtRic_Validating", ric, new CancelEventArgs());
                 formatted = ric.Text;
+                Find<ComboBox>(cf, "cmbUnitID").SelectedItem = "20";
+                cf.ValidateChildren();
             });
 
             Assert.AreEqual("1234567", undone);
             Assert.AreEqual("0012345", formatted);
+            Assert.AreEqual("20", Data.General[0].UnitID);
             Assert.AreEqual((int)Variant._12865500, Settings.Default.PcbVariant);
             Assert.IsTrue(Find<CheckBox>(_form, "chkIsOutput").Visible);
             Assert.IsTrue(Find<RadioButton>(_form, "rdoButtNo5").Checked);

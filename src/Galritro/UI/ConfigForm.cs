@@ -32,8 +32,8 @@ namespace Galritro.UI
         private void BindControls()
         {
             // General
-            cmbUnitID.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
             cmbUnitID.DataBindings.Add("SelectedItem", _psdDs.General, "UnitID");
+            cmbUnitID.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
             cmbPagerType.DataBindings.DefaultDataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
             cmbPagerType.DataBindings.Add("SelectedIndex", _psdDs.General, "PagerType");
             // RIC Codes
